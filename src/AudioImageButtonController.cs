@@ -1,0 +1,58 @@
+/*
+ * Shows whether sound is on or off by switching the image button between the "On" and "Off" sprite
+ * sets. It draws once in Start and again whenever SystemDataManager raises ChangedAudioState. The
+ * UIImageButton is cached in Awake, so it is ready before Start calls ChangeSpriteName.
+ */
+using UnityEngine;
+
+public class AudioImageButtonController : MonoBehaviour
+{
+    private UIImageButton imageButton = null;
+
+    /// <summary>
+    /// Hover and pressed share the same sprite in each set.
+    /// </summary>
+    private const string NormalActiveSpriteName = "ImageButtons/On/Normal";
+    private const string HoverActiveSpriteName = "ImageButtons/On/Pressed";
+    private const string PressedActiveSpriteName = "ImageButtons/On/Pressed";
+    private const string NormalPassiveSpriteName = "ImageButtons/Off/Normal";
+    private const string HoverPassiveSpriteName = "ImageButtons/Off/Pressed";
+    private const string PressedPassiveSpriteName = "ImageButtons/Off/Pressed";
+
+    void Awake()
+    {
+        imageButton = GetComponent<UIImageButton>();
+    }
+
+    void Start()
+    {
+        SystemDataManager.ChangedAudioState += OnChangedAudioState;
+        ChangeSpriteName();
+    }
+
+    void OnChangedAudioState()
+    {
+        ChangeSpriteName();
+    }
+
+    void ChangeSpriteName()
+    {
+        // Only a SoundState of exactly 1 shows the "On" sprites; every other value shows "Off".
+        if (SystemDataManager.SoundState == 1)
+        {
+            imageButton.normalSprite = NormalActiveSpriteName;
+            imageButton.hoverSprite = HoverActiveSpriteName;
+            imageButton.pressedSprite = PressedActiveSpriteName;
+        }
+        else
+        {
+            imageButton.normalSprite = NormalPassiveSpriteName;
+            imageButton.hoverSprite = HoverPassiveSpriteName;
+            imageButton.pressedSprite = PressedPassiveSpriteName;
+        }
+
+        // Shows the chosen normal sprite on the target at once, so the image matches the new state
+        // without waiting for a hover or press.
+        imageButton.target.spriteName = imageButton.normalSprite;
+    }
+}

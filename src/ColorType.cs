@@ -1,0 +1,8 @@
+/// <summary>
+/// 色の種類
+/// </summary>
+public enum ColorType{
+    Blue,
+    Red,
+    Sentinel
+}

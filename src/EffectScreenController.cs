@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// エフェクト画面制御。
+/// </summary>
+public class EffectScreenController : MonoBehaviour {
+}

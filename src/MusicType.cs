@@ -1,0 +1,8 @@
+/// <summary>
+/// 音楽の種類
+/// </summary>
+public enum MusicType{
+    None,
+    Menu,
+    Game
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// トロフィーの種類
+/// </summary>
+public enum TrophyType{
+    Bronze,
+    Silver,
+    Gold,
+    Sentinel
+}
