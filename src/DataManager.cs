@@ -3,7 +3,7 @@
  * their values as read-only properties, and routes heart, monster-kill and monster-attack events
  * to them. Health, points and level are kept per colour, and the Current* properties pick the
  * active colour's set at the moment of each call. Each frame in the Game state it advances the
- * timers and updates records. StartGame resets every keeper in list order before starting the
+ * timers, clears the game once the time is up, and updates records. StartGame resets every keeper in list order before starting the
  * records.
  */
 using UnityEngine;
@@ -251,6 +251,12 @@ public class DataManager : MonoBehaviour
 
         TimeKeeper.Update();
         NoDamageTimeKeeper.Update();
+
+        // When the time is up the game is cleared, so the records below see the Fanfare state.
+        if (IsEnd)
+        {
+            ScreenManager.Instance.ClearGame();
+        }
 
         RecordManager.UpdateRecords();
     }

@@ -15,5 +15,6 @@ public static class NeutralPositionKeeper
     /// </summary>
     public static void Initialize()
     {
+        Position = new Vector3(-Input.acceleration.y, 0, Input.acceleration.x);
     }
 }

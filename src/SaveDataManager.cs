@@ -6,11 +6,11 @@ public static class SaveDataManager
 	
 	static SaveDataManager()
 	{
-		levels = new int[(int)DifficultyType.Max, (int)ColorType.Max];
+		levels = new int[(int)DifficultyType.Sentinel, (int)ColorType.Sentinel];
 		
-		for(var difficultyType=DifficultyType.Easy; difficultyType<DifficultyType.Max; difficultyType++)
+		for(var difficultyType=DifficultyType.Easy; difficultyType<DifficultyType.Sentinel; difficultyType++)
 		{
-			for(var colorType=ColorType.Blue; colorType<ColorType.Max; colorType++) GetPrefs( difficultyType, colorType );
+			for(var colorType=ColorType.Blue; colorType<ColorType.Sentinel; colorType++) GetPrefs( difficultyType, colorType );
 		}
 	}
 
@@ -64,9 +64,9 @@ public static class SaveDataManager
 
 	public static void Clear()
 	{
-		for(var difficultyType=DifficultyType.Easy; difficultyType<DifficultyType.Max; difficultyType++)
+		for(var difficultyType=DifficultyType.Easy; difficultyType<DifficultyType.Sentinel; difficultyType++)
 		{
-			for(var colorType=ColorType.Blue; colorType<ColorType.Max; colorType++)
+			for(var colorType=ColorType.Blue; colorType<ColorType.Sentinel; colorType++)
 			{
 				SetLevel( difficultyType, colorType, 1 );
 
