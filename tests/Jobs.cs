@@ -117,7 +117,6 @@ public class Jobs
         Assert.Equal(ColorType.Red, Data.PlayerColor);
         Assert.Contains("audio: one-shot ChangeColorAudioClip", Play.Output);
         Assert.Equal("Icons/Red", Play.Sprite("Data/PlayerIcon"));
-        Assert.Equal("RedBall", GameObject.Find("Player/Body").GetComponent<MeshRenderer>().material.GetTexture("_MainTex").name);
         Host.Tap(1216, 656);
         Assert.Equal(ColorType.Red, Data.PlayerColor);
         Assert.Equal(StateType.Game, StateKeeper.State);

@@ -68,7 +68,7 @@ static class Play
 
     public static int Children(string name)
     {
-        return GameObject.Find(name).transform.childCount;
+        return GameObject.Find(name).transform.Cast<Transform>().Count();
     }
 
     public static string Text(string path)

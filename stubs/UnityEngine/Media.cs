@@ -60,11 +60,6 @@ namespace UnityEngine
         {
             textures[propertyName] = texture;
         }
-
-        public Texture GetTexture(string propertyName)
-        {
-            return textures.TryGetValue(propertyName, out var texture) ? texture : null;
-        }
     }
 
     public class AudioClip : Object

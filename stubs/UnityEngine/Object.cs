@@ -93,10 +93,5 @@ namespace UnityEngine
         {
             if (obj is GameObject gameObject) Engine.Destroy(gameObject, t);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 }

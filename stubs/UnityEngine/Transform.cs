@@ -99,11 +99,6 @@ namespace UnityEngine
             return Find(name);
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return new List<Transform>(children).GetEnumerator();

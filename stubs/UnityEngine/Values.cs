@@ -19,11 +19,6 @@ namespace UnityEngine
         {
             return new Vector2(a.x + b.x, a.y + b.y);
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F1}, {1:F1})", x, y);
-        }
     }
 
     public struct Vector3
@@ -60,9 +55,7 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -87,11 +80,6 @@ namespace UnityEngine
                 Mathf.SmoothDamp(current.x, target.x, ref currentVelocity.x, smoothTime),
                 Mathf.SmoothDamp(current.y, target.y, ref currentVelocity.y, smoothTime),
                 Mathf.SmoothDamp(current.z, target.z, ref currentVelocity.z, smoothTime));
-        }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
     }
 
@@ -326,11 +314,6 @@ namespace UnityEngine
         public static int Range(int min, int max)
         {
             return max <= min ? min : random.Next(min, max);
-        }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
         }
     }
 }
