@@ -3,8 +3,8 @@
  * their values as read-only properties, and routes heart, monster-kill and monster-attack events
  * to them. Health, points and level are kept per colour, and the Current* properties pick the
  * active colour's set at the moment of each call. Each frame in the Game state it advances the
- * timers, clears the game once the time is up, and updates records. StartGame resets every keeper in list order before starting the
- * records.
+ * timers, clears the game once the time is up, and updates records. StartGame resets every
+ * keeper in list order before starting the records.
  */
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 // One test a job, through the scene as the start builds it, driven as a player would.
 using System.Diagnostics;
 using System.IO;
-using Assets.Scripts.Datas.Datas;
 using UnityEngine;
 using Xunit;
 

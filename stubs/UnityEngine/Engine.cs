@@ -89,7 +89,7 @@ namespace UnityEngine
         static IEnumerable<Behaviour> Running()
         {
             return objects.ToList().SelectMany(o => o.components.OfType<Behaviour>().ToList())
-                .Where(b => b.enabledSelf && b.gameObject.activeSelf && !b.gameObject.destroyed);
+                .Where(b => b.enabledSelf && b.gameObject.activeSelf);
         }
 
         static void StartBehaviours()

@@ -96,7 +96,7 @@ namespace UnityEngine
         /// <summary>An active object whose path of names ends with the given "A/B".</summary>
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(o => o.activeSelf && !o.destroyed
+            return Engine.objects.FirstOrDefault(o => o.activeSelf
                 && ("/" + o.transform.Path).EndsWith("/" + name));
         }
     }

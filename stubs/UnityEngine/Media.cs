@@ -16,7 +16,7 @@ namespace UnityEngine
         /// <summary>The scene's main camera: the first one created that is still there.</summary>
         public static Camera main
         {
-            get { return Engine.objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<Camera>()).FirstOrDefault(); }
+            get { return Engine.objects.SelectMany(o => o.components.OfType<Camera>()).FirstOrDefault(); }
         }
 
         public static Camera mainCamera
