@@ -109,6 +109,33 @@ public static class Host
                 text.AppendFormat("sprite {0}: {1}\n", sprite.gameObject.name, sprite.spriteName);
             }
         }
+        foreach (var root in Scene.Roots)
+        {
+            foreach (var slider in root.GetComponentsInChildren<UISlider>().Where(s => s.gameObject.active && s.enabled))
+            {
+                text.AppendFormat(CultureInfo.InvariantCulture, "slider {0}: {1:F2}\n", slider.gameObject.name, slider.sliderValue);
+            }
+        }
+        var game = Scene.Roots.First(r => r.name == "GameManager");
+        if (!game.active) return text.ToString();
+        var ball = Scene.Player.transform.position;
+        text.AppendFormat(CultureInfo.InvariantCulture, "ball {0:F2} {1:F2} {2:F2}\n", ball.x, ball.y, ball.z);
+        var tilt = game.transform.Find("Stage").localEulerAngles;
+        text.AppendFormat(CultureInfo.InvariantCulture, "stage {0:F1} {1:F1}\n", Angle(tilt.x), Angle(tilt.z));
+        foreach (var generator in game.GetComponentsInChildren<GameObjectGenerator>())
+        {
+            foreach (Transform child in generator.Parent.transform)
+            {
+                var position = child.position;
+                text.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:F2} {2:F2}\n", child.gameObject.name, position.x, position.z);
+            }
+        }
         return text.ToString();
+    }
+
+    /// <summary>An angle in degrees brought between -180 and 180.</summary>
+    static float Angle(float degrees)
+    {
+        return (degrees % 360 + 540) % 360 - 180;
     }
 }
