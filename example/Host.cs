@@ -108,9 +108,6 @@ public static class Host
             {
                 text.AppendFormat("sprite {0}: {1}\n", sprite.gameObject.name, sprite.spriteName);
             }
-        }
-        foreach (var root in Scene.Roots)
-        {
             foreach (var slider in root.GetComponentsInChildren<UISlider>().Where(s => s.gameObject.active && s.enabled))
             {
                 text.AppendFormat(CultureInfo.InvariantCulture, "slider {0}: {1:F2}\n", slider.gameObject.name, slider.sliderValue);
