@@ -30,6 +30,11 @@ public class AudioImageButtonController : MonoBehaviour
         ChangeSpriteName();
     }
 
+    void OnDestroy()
+    {
+        SystemDataManager.ChangedAudioState -= OnChangedAudioState;
+    }
+
     void OnChangedAudioState()
     {
         ChangeSpriteName();

@@ -32,6 +32,14 @@ public class BackgroundScreenController : MonoBehaviour {
     }
 
     /// <summary>
+    /// 破棄時処理。
+    /// </summary>
+    void OnDestroy() {
+        // 状態お知らせ時処理削除。
+        StateKeeper.Changed -= OnChangedState;
+    }
+
+    /// <summary>
     /// 状態お知らせ時処理。
     /// </summary>
     void OnChangedState() {

@@ -15,6 +15,11 @@ public class ChainEffectLabelGenerator : MonoBehaviour
         ChainCountKeeper.Counted += Generate;
     }
 
+    void OnDestroy()
+    {
+        ChainCountKeeper.Counted -= Generate;
+    }
+
     void Generate()
     {
         var effect = Instantiate(Prefab) as GameObject;

@@ -22,8 +22,8 @@ public static class CheckerManager
             var textAsset =
                 UnityEngine.Object.Instantiate(Resources.Load(GetFilename(difficultyType))) as TextAsset;
             var text = textAsset.text;
-            textAsset = null;
             Resources.UnloadAsset(textAsset);
+            textAsset = null;
             // Line breaks are removed so that the values are split on commas alone.
             text = text.Replace("\n", string.Empty);
             text = text.Replace("\r", string.Empty);

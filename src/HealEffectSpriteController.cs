@@ -35,6 +35,14 @@ public class HealEffectSpriteController : MonoBehaviour {
     }
 
     /// <summary>
+    /// 破棄時の処理
+    /// </summary>
+    private void OnDestroy()
+    {
+        Assets.Scripts.Datas.Datas.HealthKeeper.Healed -= Initialize;
+    }
+
+    /// <summary>
     /// フレーム更新
     /// </summary>
     private void Update()

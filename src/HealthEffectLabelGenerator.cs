@@ -17,6 +17,12 @@ public class HealthEffectLabelGenerator : MonoBehaviour
         HealthKeeper.Healed += Generate;
     }
 
+    void OnDestroy()
+    {
+        HealthKeeper.Damaged -= Generate;
+        HealthKeeper.Healed -= Generate;
+    }
+
     void Generate()
     {
         var effect = Instantiate(Prefab) as GameObject;

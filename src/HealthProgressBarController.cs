@@ -40,6 +40,14 @@ public class HealthProgressBarController : MonoBehaviour {
     }
 
     /// <summary>
+    /// 破棄時の処理
+    /// </summary>
+    private void OnDestroy()
+    {
+        Assets.Scripts.Datas.Datas.PlayerColorKeeper.Changed -= StartGame;
+    }
+
+    /// <summary>
     /// フレーム更新
     /// </summary>
     private void Update()

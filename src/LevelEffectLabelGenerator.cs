@@ -16,6 +16,11 @@ public class LevelEffectLabelGenerator : MonoBehaviour
         LevelKeeper.LevelUpped += Generate;
     }
 
+    void OnDestroy()
+    {
+        LevelKeeper.LevelUpped -= Generate;
+    }
+
     void Generate()
     {
         var effect = Instantiate(Prefab) as GameObject;

@@ -19,6 +19,14 @@ public class MuteController : MonoBehaviour
     }
 
     /// <summary>
+    /// OnDestroy
+    /// </summary>
+    void OnDestroy()
+    {
+        SystemDataManager.ChangedAudioState -= new System.Action(OnChangedAudioStateState);
+    }
+
+    /// <summary>
     /// OnChangedAudioStateState
     /// </summary>
     void OnChangedAudioStateState()

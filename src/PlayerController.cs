@@ -36,6 +36,11 @@ public class PlayerController : MonoBehaviour
 		Assets.Scripts.Datas.Datas.PlayerColorKeeper.Changed += ChangedColor;
 	}
 
+	private void OnDestroy()
+	{
+		Assets.Scripts.Datas.Datas.PlayerColorKeeper.Changed -= ChangedColor;
+	}
+
 	private void Update()
 	{
 		CheckInvincible();

@@ -18,6 +18,10 @@ public class PlayerIconSpriteController : MonoBehaviour {
 		PlayerColorKeeper.Changed += OnChanged;
 	}
 
+	private void OnDestroy(){
+		PlayerColorKeeper.Changed -= OnChanged;
+	}
+
 	private void OnChanged() {
 		// The colour's numeric value indexes SpriteNames, so the array set in the inspector must
 		// follow the colour order; a value of 2 selects the third name.

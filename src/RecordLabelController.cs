@@ -30,6 +30,13 @@ public class RecordLabelController : MonoBehaviour {
     }
 
     /// <summary>
+    /// OnDestroy.
+    /// </summary>
+    void OnDestroy() {
+        DifficultyKeeper.Changed -= Draw;
+    }
+
+    /// <summary>
     /// OnEnable.
     /// </summary>
     void OnEnable() {

@@ -28,6 +28,14 @@ public class TitleScreenController : MonoBehaviour {
     }
 
     /// <summary>
+    /// 破棄時処理。
+    /// </summary>
+    void OnDestroy() {
+        // 状態お知らせ時処理削除。
+        StateKeeper.Changed -= OnChangedState;
+    }
+
+    /// <summary>
     /// 状態お知らせ時処理。
     /// </summary>
     void OnChangedState() {

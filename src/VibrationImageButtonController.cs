@@ -31,6 +31,11 @@ public class VibrationImageButtonController : MonoBehaviour
         ChangeSpriteName();
     }
 
+    void OnDestroy()
+    {
+        SystemDataManager.ChangedVibrationState -= OnChangedVibrationState;
+    }
+
     void OnChangedVibrationState()
     {
         ChangeSpriteName();

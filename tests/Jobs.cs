@@ -112,10 +112,15 @@ public class Jobs
     public void TapSwitchesColourButNotOnThePauseButton()
     {
         Play.Start();
+        var goneIcon = Play.Gone("Data/PlayerIcon").GetComponent<UISprite>();
+        var goneBar = Play.Gone("Data/PointProgressBar").GetComponent<UISlider>();
+        goneBar.sliderValue = 0.5f;
         Host.Tap(640, 360);
         Assert.Equal(ColorType.Red, Data.PlayerColor);
         Assert.Contains("audio: one-shot ChangeColorAudioClip", Play.Output);
         Assert.Equal("Icons/Red", Play.Sprite("Data/PlayerIcon"));
+        Assert.Equal("Icons/Blue", goneIcon.spriteName);
+        Assert.Equal(0.5f, goneBar.sliderValue);
         Host.Tap(1216, 656);
         Assert.Equal(ColorType.Red, Data.PlayerColor);
         Assert.Equal(StateType.Game, StateKeeper.State);

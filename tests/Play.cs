@@ -66,6 +66,16 @@ static class Play
         return obj;
     }
 
+    /// <summary>A started copy of the scene's object, then destroyed, as a scene reload leaves one.</summary>
+    public static GameObject Gone(string path)
+    {
+        var copy = (GameObject)UnityEngine.Object.Instantiate(GameObject.Find(path));
+        Host.Frame();
+        UnityEngine.Object.Destroy(copy);
+        Host.Frame();
+        return copy;
+    }
+
     public static int Children(string name)
     {
         return GameObject.Find(name).transform.Cast<Transform>().Count();

@@ -40,7 +40,11 @@ namespace UnityEngine
             foreach (var destroy in destroys.Where(d => d.Value <= gameTime).ToList())
             {
                 destroys.Remove(destroy);
-                foreach (var obj in Tree(destroy.Key)) obj.destroyed = true;
+                foreach (var obj in Tree(destroy.Key).Where(o => !o.destroyed).ToList())
+                {
+                    obj.destroyed = true;
+                    foreach (var behaviour in obj.components.OfType<Behaviour>().Where(b => b.awoken).ToList()) Call(behaviour, "OnDestroy", null);
+                }
                 destroy.Key.transform.SetParent(null);
             }
             objects.RemoveAll(o => o.destroyed);
