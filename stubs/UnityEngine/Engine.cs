@@ -40,7 +40,7 @@ namespace UnityEngine
             foreach (var destroy in destroys.Where(d => d.Value <= gameTime).ToList())
             {
                 destroys.Remove(destroy);
-                foreach (var obj in Tree(destroy.Key).Where(o => !o.destroyed).ToList())
+                foreach (var obj in Tree(destroy.Key).Where(o => !o.destroyed))
                 {
                     obj.destroyed = true;
                     foreach (var behaviour in obj.components.OfType<Behaviour>().Where(b => b.awoken).ToList()) Call(behaviour, "OnDestroy", null);
