@@ -259,7 +259,7 @@ public static class Scene
         trophyName.gameObject.AddComponent<AcquireTrophyNameLabelController>();
         var trophyType = Sprite(effect, "AcquireTrophyTypeSprite", "");
         trophyType.enabled = false;
-        trophyType.gameObject.AddComponent<AcquireTrophyTypeScriptController>();
+        trophyType.gameObject.AddComponent<AcquireTrophyTypeSpriteController>();
         var colors = new[] { new Color(0, 0.5f, 1), new Color(1, 0.25f, 0) };
         var labelPrefab = Make("EffectLabel", null);
         labelPrefab.AddComponent<UILabel>();

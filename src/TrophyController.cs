@@ -77,7 +77,7 @@ public class TrophyController : MonoBehaviour
         var trophyType = CheckerManager.GetTrophyType(DifficultyType, RecordType);
         trophySprite.enabled = false;
         trophySprite.enabled = true;
-        trophySprite.spriteName = AcquireTrophyTypeScriptController.SpriteNames[trophyType];
+        trophySprite.spriteName = AcquireTrophyTypeSpriteController.SpriteNames[trophyType];
     }
 
     void OnClick()

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The sprite of the acquired trophy, beside its name label.
 /// </summary>
-public class AcquireTrophyTypeScriptController : MonoBehaviour
+public class AcquireTrophyTypeSpriteController : MonoBehaviour
 {
     /// <summary>
     /// Sprite name of each trophy; Sentinel is no trophy.
