@@ -23,9 +23,9 @@ public class MusicManager : MonoBehaviour
     public AudioClip GameAudioClip;
 
     /// <summary>
-    /// AuidioClips
+    /// AudioClips
     /// </summary>
-    private Dictionary<MusicType, AudioClip> auidioClips;
+    private Dictionary<MusicType, AudioClip> audioClips;
 
     /// <summary>
     /// CurrentMusicType
@@ -51,16 +51,16 @@ public class MusicManager : MonoBehaviour
             Destroy(this.gameObject);
         }
 
-        // AuidioClips
-        CreateAuidioClips();
+        // AudioClips
+        CreateAudioClips();
     }
 
     /// <summary>
-    /// CreateAuidioClips
+    /// CreateAudioClips
     /// </summary>
-    void CreateAuidioClips()
+    void CreateAudioClips()
     {
-        auidioClips = new Dictionary<MusicType, AudioClip>()
+        audioClips = new Dictionary<MusicType, AudioClip>()
         {
             { MusicType.Menu, MenuAudioClip },
             { MusicType.Game, GameAudioClip },
@@ -68,7 +68,7 @@ public class MusicManager : MonoBehaviour
     }
 
     /// <summary>
-    /// StartMusic
+    /// Play
     /// </summary>
     /// <param name="musicType">MusicType</param>
     public void Play(MusicType musicType)
@@ -90,7 +90,7 @@ public class MusicManager : MonoBehaviour
 
         // Only Menu and Game are in the map, so any other type that is not None throws
         // KeyNotFoundException.
-        this.audio.clip = auidioClips[musicType];
+        this.audio.clip = audioClips[musicType];
         this.audio.Play();
     }
 

@@ -14,8 +14,8 @@ public class MuteController : MonoBehaviour
     /// </summary>
     void Start()
     {
-        SystemDataManager.ChangedAudioState += new System.Action(OnChangedAudioStateState);
-        OnChangedAudioStateState();
+        SystemDataManager.ChangedAudioState += OnChangedAudioState;
+        OnChangedAudioState();
     }
 
     /// <summary>
@@ -23,14 +23,14 @@ public class MuteController : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        SystemDataManager.ChangedAudioState -= new System.Action(OnChangedAudioStateState);
+        SystemDataManager.ChangedAudioState -= OnChangedAudioState;
     }
 
     /// <summary>
-    /// OnChangedAudioStateState
+    /// OnChangedAudioState
     /// </summary>
-    void OnChangedAudioStateState()
+    void OnChangedAudioState()
     {
-        this.audio.mute = (SystemDataManager.SoundState == 1) ? false : true;
+        this.audio.mute = SystemDataManager.SoundState != 1;
     }
 }

@@ -69,9 +69,9 @@ public class SoundManager : MonoBehaviour
     public AudioClip AcquireTrophyAudioClip;
 
     /// <summary>
-    /// AuidioClips
+    /// AudioClips
     /// </summary>
-    private Dictionary<SoundType, AudioClip> auidioClips;
+    private Dictionary<SoundType, AudioClip> audioClips;
 
     /// <summary>
     /// Instance
@@ -92,19 +92,19 @@ public class SoundManager : MonoBehaviour
             Destroy(this.gameObject);
         }
 
-        // AuidioClips
-        CreateAuidioClips();
+        // AudioClips
+        CreateAudioClips();
     }
 
     /// <summary>
-    /// CreateAuidioClips
+    /// CreateAudioClips
     /// </summary>
-    void CreateAuidioClips()
+    void CreateAudioClips()
     {
         // Clips are read from the inspector fields when Awake runs, so reassigning a field later
         // does not change what Play uses. A SoundType missing from this map makes Play throw
         // KeyNotFoundException.
-        auidioClips = new Dictionary<SoundType, AudioClip>()
+        audioClips = new Dictionary<SoundType, AudioClip>()
         {
             { SoundType.Fail, FailAudioClip },
             { SoundType.Clear, ClearAudioClip },
@@ -140,6 +140,6 @@ public class SoundManager : MonoBehaviour
     {
         // PlayOneShot layers each effect over whatever is already playing instead of replacing the
         // source's clip, so rapid hits do not cut each other off.
-        this.audio.PlayOneShot(auidioClips[soundType]);
+        this.audio.PlayOneShot(audioClips[soundType]);
     }
 }
