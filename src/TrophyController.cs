@@ -23,7 +23,7 @@ public class TrophyController : MonoBehaviour
     /// Record names used in the title after the bracketed difficulty, for example "[Easy]Chain
     /// count".
     /// </summary>
-    private static Dictionary<RecordType, string> texts2 = new Dictionary<RecordType, string>{
+    private static Dictionary<RecordType, string> recordTexts = new Dictionary<RecordType, string>{
         { RecordType.NoDamageTime, "No damage time"},
         { RecordType.KillCount, "Defeat count" },
         { RecordType.ChainCount, "Chain count" },
@@ -82,16 +82,16 @@ public class TrophyController : MonoBehaviour
 
     void OnClick()
     {
-        titleLabel.text = GetText2(DifficultyType, RecordType);
+        titleLabel.text = GetTitleText(DifficultyType, RecordType);
         textLabel.text = GetText(DifficultyType, RecordType);
     }
 
-    private static string GetText2(DifficultyType difficultyType, RecordType recordType)
+    private static string GetTitleText(DifficultyType difficultyType, RecordType recordType)
     {
         return string.Format(
             "[{0}]{1}",
             difficultyType,
-            texts2[recordType]);
+            recordTexts[recordType]);
     }
 
     public static string GetTrophyConditionText(
