@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
 
 	public static event EventHandler<MonsterEventArgs> Deaded;
 
-	private MeshRenderer skinnedMeshRenderer;
+	private MeshRenderer meshRenderer;
 	public float InvincibleTimer{
 		get;
 		set;
@@ -28,7 +28,7 @@ public class PlayerController : MonoBehaviour
 
 	private void Awake()
 	{
-		skinnedMeshRenderer = GetComponentInChildren<MeshRenderer>();
+		meshRenderer = GetComponentInChildren<MeshRenderer>();
 	}
 
 	private void Start()
@@ -52,7 +52,7 @@ public class PlayerController : MonoBehaviour
 				if( Deaded != null ) Deaded( null, new MonsterEventArgs( DataManager.Instance.PlayerColor, 0, transform.localPosition ) );
 			}
 
-			skinnedMeshRenderer.enabled = false;
+			meshRenderer.enabled = false;
 		}
 
 		prevState = DataManager.Instance.IsDead( DataManager.Instance.PlayerColor );
@@ -68,7 +68,7 @@ public class PlayerController : MonoBehaviour
 	{
 		InvincibleTimer += Time.deltaTime;
 
-		skinnedMeshRenderer.enabled = !IsInvincible || Mathf.Sin( InvincibleTimer * 10f * 5f ) < 0;
+		meshRenderer.enabled = !IsInvincible || Mathf.Sin( InvincibleTimer * 10f * 5f ) < 0;
 	}
 	
 	private void CheckChangeState()
@@ -153,13 +153,13 @@ public class PlayerController : MonoBehaviour
 
 		transform.localEulerAngles = new Vector3( -45, 0, 180 ); 
 
-		skinnedMeshRenderer.enabled = true;
+		meshRenderer.enabled = true;
 
 		InvincibleTimer = InvincibleTime;
 	}
 
 	private void ChangedColor()
 	{
-		skinnedMeshRenderer.material.SetTexture( "_MainTex", Textures[ (int)DataManager.Instance.PlayerColor ] );
+		meshRenderer.material.SetTexture( "_MainTex", Textures[ (int)DataManager.Instance.PlayerColor ] );
 	}
 }
