@@ -42,7 +42,7 @@ public static class CheckerManager
                     // The file holds three values per record type, in enum order, with bronze,
                     // silver and gold inside each group; a record type of value 2 and a trophy of
                     // value 1 read index 2*3+1 = 7.
-                    var index = (int)recordType * 3 + (int)trophyType;
+                    var index = (int)recordType * (int)TrophyType.Sentinel + (int)trophyType;
                     checkers[difficultyType][recordType][trophyType] =
                         int.Parse(texts[index]);
                 }

@@ -194,18 +194,17 @@ public class DataManager : MonoBehaviour
     /// </summary>
     void CreateDataKeepers()
     {
-        // The casts only restate that each keeper implements IDataKeeper. List order is the order
-        // in which StartGame resets them.
+        // List order is the order in which StartGame resets them.
         dataKeepers = new List<IDataKeeper>()
         {
-            (IDataKeeper)TimeKeeper, 
-            (IDataKeeper)PlayerColorKeeper, 
-            (IDataKeeper)BluePlayerDataKeeper, 
-            (IDataKeeper)RedPlayerDataKeeper, 
-            (IDataKeeper)KillCountKeeper, 
-            (IDataKeeper)ChainCountKeeper, 
-            (IDataKeeper)RecoverCountKeeper, 
-            (IDataKeeper)NoDamageTimeKeeper, 
+            TimeKeeper,
+            PlayerColorKeeper,
+            BluePlayerDataKeeper,
+            RedPlayerDataKeeper,
+            KillCountKeeper,
+            ChainCountKeeper,
+            RecoverCountKeeper,
+            NoDamageTimeKeeper,
         };
     }
 

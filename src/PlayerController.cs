@@ -78,8 +78,8 @@ public class PlayerController : MonoBehaviour
 		var inputPosition = Input.mousePosition;
 
 		inputPosition = new Vector3(
-			(inputPosition.x - Screen.width * 0.5f) * ((float)ResolutionKeeper.ManualWidth / (float)Screen.width) * ResolutionKeeper.Amount,
-			(inputPosition.y - Screen.height * 0.5f) * ((float)ResolutionKeeper.ManualHeight / (float)Screen.height),
+			(inputPosition.x - Screen.width * 0.5f) * ((float)ResolutionKeeper.ManualWidth / Screen.width) * ResolutionKeeper.Amount,
+			(inputPosition.y - Screen.height * 0.5f) * ((float)ResolutionKeeper.ManualHeight / Screen.height),
 			0
 			);
 
@@ -134,11 +134,9 @@ public class PlayerController : MonoBehaviour
 
 	private void Move( Vector3 input, float speed )
 	{
-		var analog = input;
+		if( 1 < input.magnitude ) input.Normalize();
 
-		if( 1 < analog.magnitude ) analog.Normalize();
-
-		var power = analog * speed;
+		var power = input * speed;
 
 		rigidbody.AddForce( power );
 	}

@@ -24,7 +24,7 @@ public class RecordScreenController : MonoBehaviour {
             return DifficultyKeeper.Difficulty;
         }
         set {
-            DifficultyKeeper.Difficulty = (DifficultyType)Math.Max(Math.Min((Int32)value, 2), 0);
+            DifficultyKeeper.Difficulty = (DifficultyType)Math.Max(Math.Min((int)value, (int)DifficultyType.Hard), (int)DifficultyType.Easy);
             BackButton.SetActiveRecursively(DifficultyKeeper.Difficulty != DifficultyType.Easy);
             NextButton.SetActiveRecursively(DifficultyKeeper.Difficulty != DifficultyType.Hard);
         }
@@ -34,14 +34,14 @@ public class RecordScreenController : MonoBehaviour {
     /// 「戻る」画像ボタンクリック時処理。
     /// </summary>
     void OnClickLeftImageButton() {
-        Difficulty = (DifficultyType)(((Int32)DifficultyKeeper.Difficulty - 1 + 3) % 3);
+        Difficulty = (DifficultyType)(((int)DifficultyKeeper.Difficulty - 1 + (int)DifficultyType.Sentinel) % (int)DifficultyType.Sentinel);
     }
 
     /// <summary>
     /// 「次へ」画像ボタンクリック時処理。
     /// </summary>
     void OnClickRightImageButton() {
-        Difficulty = (DifficultyType)(((Int32)DifficultyKeeper.Difficulty + 1 + 3) % 3);
+        Difficulty = (DifficultyType)(((int)DifficultyKeeper.Difficulty + 1) % (int)DifficultyType.Sentinel);
     }
 
     /// <summary>

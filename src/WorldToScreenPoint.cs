@@ -13,8 +13,8 @@ public static class WorldToScreenPoint
 		var manualHeight = ResolutionKeeper.ManualHeight;
 		
 		point = new Vector3(
-			(point.x - realWidth * 0.5f) * ((float)manualWidth / (float)realWidth) * ResolutionKeeper.Amount,
-			(point.y - realHeight * 0.5f) * ((float)manualHeight / (float)realHeight),
+			(point.x - realWidth * 0.5f) * ((float)manualWidth / realWidth) * ResolutionKeeper.Amount,
+			(point.y - realHeight * 0.5f) * ((float)manualHeight / realHeight),
 			0
 			);
 		

@@ -40,7 +40,7 @@ namespace Assets.Scripts.Datas.Datas
         public float Amount
         {
             // For example, MaxHealth 3 and Health 2 give 0.667.
-            get { return Mathf.Clamp01((float)Health / (float)MaxHealth); }
+            get { return Mathf.Clamp01((float)Health / MaxHealth); }
         }
 
         /// <summary>
