@@ -6,7 +6,7 @@ using UnityEngine;
 public static class NeutralPositionKeeper
 {
     /// <summary>
-    /// WorldPosition
+    /// Position
     /// </summary>
     public static Vector3 Position { get; private set; }
 

@@ -100,7 +100,7 @@ public class ScreenManager : MonoBehaviour {
     /// <summary>
     /// 画面。
     /// </summary>
-    System.Collections.Generic.Dictionary<ScreenManager.ScreenType, GameObject> screens;
+    System.Collections.Generic.Dictionary<ScreenType, GameObject> screens;
 
     /// <summary>
     /// スクリーン画面管理。
@@ -233,7 +233,7 @@ public class ScreenManager : MonoBehaviour {
     /// ゲーム活性化設定。
     /// </summary>
     /// <param name="state">状態。</param>
-    void SetGameActive(Boolean state) {
+    void SetGameActive(bool state) {
         // ゲーム管理ゲーム物体活性化設定。
         GameManager.SetActiveRecursively(state);
     }

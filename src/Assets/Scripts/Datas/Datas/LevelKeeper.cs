@@ -58,7 +58,7 @@ namespace Assets.Scripts.Datas.Datas
             if (!isLevelUped)
             {
                 return;
-            };
+            }
 
             // Fires once per call, even when several levels were gained.
             if (LevelUpped != null)

@@ -33,7 +33,7 @@ namespace Assets.Scripts.Datas.Datas
         }
 
         /// <summary>
-        /// TimeAmount.
+        /// Amount.
         /// </summary>
         public float Amount
         {
