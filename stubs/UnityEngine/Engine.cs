@@ -100,7 +100,7 @@ namespace UnityEngine
         {
             foreach (var behaviour in Running().Where(b => !b.started).ToList())
             {
-                if (behaviour.started || !behaviour.enabledSelf || !behaviour.gameObject.activeSelf) continue;
+                if (!behaviour.enabledSelf || !behaviour.gameObject.activeSelf) continue;
                 behaviour.started = true;
                 Call(behaviour, "Start", null);
             }

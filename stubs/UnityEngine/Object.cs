@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's Object: names, null-equality after Destroy, Instantiate and Destroy.
 // Not the engine; written here from what the game's scripts call.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -77,7 +76,7 @@ namespace UnityEngine
                 }
                 if (component is Behaviour behaviour) ((Behaviour)added).enabledSelf = behaviour.enabledSelf;
             }
-            foreach (var child in new List<Transform>(original.transform.children))
+            foreach (var child in original.transform.children)
             {
                 Copy(child.gameObject, copy.transform);
             }
